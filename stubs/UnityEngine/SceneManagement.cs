@@ -1,0 +1,2 @@
+// Stand-in for UnityEngine.SceneManagement: the namespace only, as nothing in it is called.
+namespace UnityEngine.SceneManagement { }
