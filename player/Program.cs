@@ -39,8 +39,8 @@ public static class Levels
 		Host.Level(6, () => Treatment("Seal", typeof(Seal), true));
 		Host.Level(7, () => {
 			Treatment("Igloo", typeof(Igloo), false);
-			Host.Create("iceCube").transform.position = new Vector3(0, -3.5f, 0);
-			Host.Create("spadeRect").transform.position = new Vector3(0, -3.5f, 0);
+			Host.Create("iceCube").transform.position = new Vector3(-1, -3.5f, 0);
+			Host.Create("spadeRect").transform.position = new Vector3(1, -3.5f, 0);
 		});
 		Host.Level(8, () => {
 			Host.Create("StoreSound", typeof(StoreSound));

@@ -175,8 +175,8 @@ public class Drag : MonoBehaviour {
         gameObject.transform.position = setPosOnUP;
 
 
-        // For hammerseal this cleanup runs only while bhammerSeal is false; the plain hammer
-        // always stops its sound and effects.
+        // Each hammer's cleanup runs only while its ice is unbroken: once broken, the ice is
+        // inactive and Find cannot return it.
         if(transform.name == "hammerseal" && !GameManager.Instance.bhammerSeal)
         {
             GameObject.Find("hammerSound").GetComponent<AudioSource>().Stop();
@@ -186,7 +186,7 @@ public class Drag : MonoBehaviour {
 
         }
 
-        if (transform.name == "hammer")
+        if (transform.name == "hammer" && !GameManager.Instance.bhammerbear)
             {
                 GameObject.Find("hammerSound").GetComponent<AudioSource>().Stop();
                 GameObject.Find("hammer").GetComponent<tk2dSpriteAnimator>().StopAndResetFrame();

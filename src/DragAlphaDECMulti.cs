@@ -525,9 +525,9 @@ public class DragAlphaDECMulti : MonoBehaviour
 		}
 		if (transform.name == "towel" && !GameManager.Instance.btowelbear) 
 		{
-			moveOutScene(GameObject.Find("postTowelDone"));
+			moveOutScene(GameObject.Find("dustInd"));
 		}else if(GameManager.Instance.btowelbear){
-			moveOutScene(GameObject.Find("postTowelDone"));
+			moveOutScene(GameObject.Find("dustInd"));
 		}
 		if (transform.name == "towelseal" && !GameManager.Instance.btowelSeal) 
 		{

@@ -1,7 +1,8 @@
 // Replacement for iTween: MoveTo, ScaleTo and RotateTo over "time" seconds or at "speed", with the
 // linear, easeOutBounce and easeInOutElastic curves (linear where none is given), ping-pong loops
 // and "oncomplete" sent to "oncompletetarget". Each tween is a component on the moved object, so
-// it advances with the frames and stops with its object.
+// it advances with the frames and stops with its object. A new tween replaces the one of its kind
+// running on the object, unless it is the same tween asked for again: that one goes on.
 using System;
 using System.Collections;
 using System.Linq;
@@ -13,6 +14,7 @@ public class iTween : MonoBehaviour
 	public enum LoopType { none, pingPong }
 
 	string kind;
+	Hashtable args;
 	Vector3 from, to;
 	float duration, elapsed;
 	EaseType ease;
@@ -39,9 +41,11 @@ public class iTween : MonoBehaviour
 
 	static void Launch(GameObject target, Hashtable args, string kind)
 	{
+		if (target.components.OfType<iTween>().Any(t => t.kind == kind && !t.ended && Same(t.args, args))) return;
 		foreach (iTween old in target.components.OfType<iTween>().Where(t => t.kind == kind).ToArray()) old.End();
 		iTween tween = target.AddComponent<iTween>();
 		tween.kind = kind;
+		tween.args = args;
 		tween.from = tween.Value;
 		Vector3 to = args.Contains("position") ? (Vector3)args["position"] : tween.from;
 		if (args.Contains("x")) to.x = Convert.ToSingle(args["x"]);
@@ -55,6 +59,11 @@ public class iTween : MonoBehaviour
 		tween.pingPong = args.Contains("looptype") && (LoopType)args["looptype"] == LoopType.pingPong;
 		tween.oncomplete = args["oncomplete"] as string;
 		tween.oncompletetarget = args["oncompletetarget"] as GameObject ?? target;
+	}
+
+	static bool Same(Hashtable a, Hashtable b)
+	{
+		return a.Count == b.Count && a.Keys.Cast<object>().All(k => b.Contains(k) && Equals(a[k], b[k]));
 	}
 
 	Vector3 Value

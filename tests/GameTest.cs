@@ -19,7 +19,7 @@ public abstract class GameTest : IDisposable
 
 	public void Dispose()
 	{
-		Assert.Empty(Host.Errors);
+		Assert.True(Host.Errors.Count == 0, string.Join("\n", Host.Errors));
 	}
 
 	protected static bool Recorded(string line)
@@ -32,16 +32,13 @@ public abstract class GameTest : IDisposable
 		return GameObject.Find(name).transform.position;
 	}
 
-	/// <summary>Presses the pointer on a world point, drags it to another in a few frames, holds it there, and releases.</summary>
-	protected static void Drag(Vector2 from, Vector2 to, float hold = 0.1f)
+	/// <summary>Presses the pointer on a world point, moves it to another, holds it there, and releases.</summary>
+	protected static void Drag(Vector2 from, Vector2 to, float hold = 0.05f)
 	{
 		Host.Pointer(from, true);
 		Host.Frame();
-		for (int i = 1; i <= 10; i++)
-		{
-			Host.Pointer(new Vector2(from.x + (to.x - from.x) * i / 10, from.y + (to.y - from.y) * i / 10), true);
-			Host.Frame();
-		}
+		Host.Pointer(to, true);
+		Host.Frame();
 		Host.Run(hold);
 		Host.Pointer(to, false);
 		Host.Frame();
@@ -54,5 +51,57 @@ public abstract class GameTest : IDisposable
 		Host.Frame();
 		Host.Pointer(point, false);
 		Host.Frame();
+	}
+
+	/// <summary>A scene tool with its drag script, and the zone object the level tests as its child.</summary>
+	protected static GameObject Tool(string name, float x, float y, string rect = null, Type script = null)
+	{
+		GameObject tool = Host.Create(name, script ?? typeof(Drag));
+		tool.transform.position = new Vector3(x, y, 0);
+		if (rect != null) Child(rect, tool);
+		return tool;
+	}
+
+	/// <summary>Puts the scene object of that name on its parent's position, as its child.</summary>
+	protected static void Child(string name, GameObject parent)
+	{
+		Transform child = GameObject.Find(name).transform;
+		child.parent = parent.transform;
+		child.localPosition = Vector3.zero;
+	}
+
+	/// <summary>A rubbing tool whose rect fades the sprites at the given spots and then sends action to target.</summary>
+	protected static DragAlphaDECMulti Rubber(string name, string action, string target, float x, float y, params Vector2[] spots)
+	{
+		DragAlphaDECMulti tool = Tool(name, x, y, name + "Rect", typeof(DragAlphaDECMulti)).GetComponent<DragAlphaDECMulti>();
+		tool.rectSpr = GameObject.Find(name + "Rect").GetComponent<tk2dSprite>();
+		tool.actionName = action;
+		tool.targetObject = GameObject.Find(target);
+		tool.sound = GameObject.Find(name + "Sound").GetComponent<AudioSource>();
+		tool.stars = GameObject.Find("stars").GetComponent<ParticleSystem>();
+		tool.spr1 = Spot(name + "Spot1", spots[0]);
+		if (spots.Length > 1) tool.spr2 = Spot(name + "Spot2", spots[1]);
+		return tool;
+	}
+
+	protected static tk2dSprite Spot(string name, Vector2 at)
+	{
+		GameObject spot = GameObject.Find(name);
+		spot.transform.position = at;
+		return spot.GetComponent<tk2dSprite>();
+	}
+
+	/// <summary>Runs frames, four seconds at most, until the treatment chart shows this row.</summary>
+	protected static bool Shows(string row)
+	{
+		for (int i = 0; i < 240; i++, Host.Frame())
+			if (GameObject.Find(row).GetComponent<tk2dSprite>().color.a == 1) return true;
+		return false;
+	}
+
+	protected static string SpriteName(string name)
+	{
+		tk2dSprite sprite = GameObject.Find(name).GetComponent<tk2dSprite>();
+		return sprite.Collection.spriteDefinitions[sprite.spriteId].name;
 	}
 }
