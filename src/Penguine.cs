@@ -661,7 +661,7 @@ public class Penguine : MonoBehaviour {
 								isToolMoved = true;
 								GameObject.Find ("backScene").SetActive (false);
 
-								GameObject.Find ("fscene").SetActive (false);
+								fscene.SetActive (false);
 								Destroy (GameObject.Find ("tb"));
 
 								iTween.MoveTo (GameObject.Find ("finalScene"), iTween.Hash ("x", -0.03533721, "y", 3.081883, "time", 2.0, "easeType", iTween.EaseType.easeInOutElastic));

@@ -391,7 +391,6 @@ public class PolarBear : MonoBehaviour {
 		injection.SetActive(false);
 		fscenebtn= GameObject.Find("fscenebtn");
 		fscenebtn.SetActive(false);
-		GameObject.Find("backScene").SetActive(false);
 		
 		GameObject.Find("coughSyrup").GetComponent<tk2dSprite>().color=new Color(1,1,1,0f);
 		GameObject.Find("hammerText").GetComponent<tk2dSprite>().color=new Color(1,1,1,0f);

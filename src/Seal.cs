@@ -331,7 +331,6 @@ public class Seal : MonoBehaviour {
 		Dumybandag = GameObject.Find ("Dumybandag");
 		fsceneBtn = GameObject.Find("fsceneBtn");
 		fsceneBtn.SetActive (false);
-		GameObject.Find("backScene").SetActive(false);
 		texts = GameObject.Find ("Texts");
 		welldone = GameObject.Find ("welldone");
 		welldone.SetActive (false);

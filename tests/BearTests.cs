@@ -72,4 +72,23 @@ public class BearTests : GameTest
 		Assert.True(Recorded("[sound] completionSound"));
 		Assert.NotNull(GameObject.Find("welldone"));
 	}
+
+	[Fact]
+	public void PliersTakeOneNailAtATimeUntilTheTrayHasItAndTheTowelCountsOncePerSpot()
+	{
+		Open();
+		Drag(pliers, new Vector2(-1.15f, -1.16f));
+		Drag(pliers, new Vector2(-0.5f, -1.52f));
+		Assert.NotNull(GameObject.Find("nail2"));
+		Host.Run(2.1f);
+		Drag(pliers, trayStop);
+		Assert.True(Recorded("[sound] traySound"));
+		Drag(pliers, new Vector2(-0.5f, -1.52f));
+		Assert.Null(GameObject.Find("nail2"));
+
+		Drag(new Vector2(-2, -2.4f), new Vector2(-1, 1.5f), 3);
+		Host.Run(1.5f);
+		Assert.Equal(1, GameManager.Instance.towelCount);
+		Assert.False(GameManager.Instance.btowelbear);
+	}
 }

@@ -55,4 +55,17 @@ public class IglooTests : GameTest
 		Assert.Null(GameObject.Find("indicators"));
 		Assert.Equal(3.081883f, At("finalScene").y, 3);
 	}
+
+	[Fact]
+	public void TheBinTakesOnlyALoadedSpade()
+	{
+		Open();
+		Drag(spadeTray, new Vector2(0, 0));
+		Assert.False(Recorded("[sound] pimpleSound"));
+		Drag(spadeTray, new Vector2(-0.1f, -1.4f));
+		Host.Run(1.1f);
+		Drag(spadeTray, bin, 0);
+		Assert.True(Recorded("[particles] stars"));
+		Assert.NotNull(GameObject.Find("dumyIcePiece"));
+	}
 }

@@ -77,4 +77,55 @@ public class PenguinTests : GameTest
 		Assert.True(Recorded("[sound] completionSound"));
 		Assert.NotNull(GameObject.Find("welldone"));
 	}
+
+	[Fact]
+	public void DryerAndDustCleanerSendTheirActionsToActionHandler()
+	{
+		Open();
+		Rubber("dryer", "defrostDone", "Penguine", 1.8f, -2.6f, new Vector2(-0.5f, 1.2f));
+		DragAlphaDEC duster = Tool("dustCleaner", 0.6f, -1.6f, null, typeof(DragAlphaDEC)).GetComponent<DragAlphaDEC>();
+		duster.minX = -0.5f;
+		duster.minY = 0.5f;
+		duster.maxX = 0.5f;
+		duster.maxY = 1.5f;
+		duster.actionName = "dustremoval";
+		duster.targetObject = GameObject.Find("Penguine");
+		duster.spr = GameObject.Find("dust").GetComponent<tk2dSprite>();
+		duster.sound = GameObject.Find("dustSound").GetComponent<AudioSource>();
+		duster.stars = GameObject.Find("stars").GetComponent<ParticleSystem>();
+
+		Drag(new Vector2(1.8f, -2.6f), new Vector2(-0.5f, 1.2f), 1);
+		Assert.True(GameManager.Instance.bdryerDone);
+		Assert.True(Recorded("[particles] smoke"));
+		Assert.True(Shows("dryertext"));
+		Drag(new Vector2(0.6f, -1.6f), new Vector2(0, 1), 3.5f);
+		Assert.True(GameManager.Instance.bdust);
+		Assert.True(Shows("toweltext"));
+	}
+
+	[Fact]
+	public void TheTissueZoneWorksAgainOnceTheFluComesBackAfterTenSeconds()
+	{
+		Open();
+		Drag(new Vector2(1.8f, -3.5f), new Vector2(0.55f, -0.35f));
+		Host.Run(2.5f);
+		Assert.Equal(0f, GameObject.Find("flue").GetComponent<tk2dSprite>().color.a);
+		Drag(new Vector2(1.8f, -3.5f), new Vector2(0.55f, -0.35f));
+		Assert.Equal(1.8f, At("tissue").x, 3);
+		Host.Run(10);
+		Assert.False(GameManager.Instance.bfluCleaner);
+		Assert.Equal(1f, GameObject.Find("flue").GetComponent<tk2dSprite>().color.a);
+		Drag(new Vector2(1.8f, -3.5f), new Vector2(0.55f, -0.35f));
+		Assert.True(GameManager.Instance.bfluCleaner);
+
+		Host.Load(6);
+		Tool("tissue", 1.8f, -3.5f, "tissuerect");
+		Host.Frame();
+		Drag(new Vector2(1.8f, -3.5f), new Vector2(-1, -0.25f));
+		Assert.True(GameManager.Instance.bfluCleanerSeal);
+		Host.Run(16.5f);
+		Assert.False(GameManager.Instance.bfluCleanerSeal);
+		Drag(new Vector2(1.301668f, -3.559362f), new Vector2(-1, -0.25f));
+		Assert.True(GameManager.Instance.bfluCleanerSeal);
+	}
 }
