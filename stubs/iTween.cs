@@ -68,12 +68,12 @@ public class iTween : MonoBehaviour
 
 	Vector3 Value
 	{
-		get { return kind == "move" ? transform.position : kind == "scale" ? transform.localScale : transform.rotation; }
+		get { return kind == "move" ? transform.position : kind == "scale" ? transform.localScale : transform.eulerAngles; }
 		set
 		{
 			if (kind == "move") transform.position = value;
 			else if (kind == "scale") transform.localScale = value;
-			else transform.rotation = value;
+			else transform.eulerAngles = value;
 		}
 	}
 
@@ -87,7 +87,7 @@ public class iTween : MonoBehaviour
 	{
 		if (ended) return;
 		elapsed += Time.deltaTime;
-		float t = duration > 0 ? Math.Min(elapsed / duration, 1) : 1;
+		float t = elapsed < duration - 1e-4f ? elapsed / duration : 1;
 		Value = from + (to - from) * Curve(t);
 		if (t < 1) return;
 		if (pingPong)

@@ -147,7 +147,7 @@ namespace UnityEngine
 	}
 
 	/// <summary>
-	/// Position, scale and a z rotation; children move and scale with their parent.
+	/// Position, scale and rotation (Euler angles); children move and scale with their parent.
 	/// </summary>
 	public sealed class Transform : Component
 	{
@@ -155,7 +155,7 @@ namespace UnityEngine
 		internal readonly List<Transform> children = new List<Transform>();
 		public Vector3 localPosition;
 		public Vector3 localScale = new Vector3(1, 1, 1);
-		internal Vector3 rotation;
+		public Vector3 eulerAngles;
 
 		public Vector3 position
 		{
@@ -183,7 +183,7 @@ namespace UnityEngine
 
 		public int childCount { get { return children.Count; } }
 		public Transform GetChild(int index) { return children[index]; }
-		public void Rotate(Vector3 eulers) { rotation += eulers; }
+		public void Rotate(Vector3 eulers) { eulerAngles += eulers; }
 		public void Translate(Vector3 translation) { position += translation; }
 	}
 }
