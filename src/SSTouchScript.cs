@@ -91,6 +91,8 @@ public class SSTouchScript : MonoBehaviour {
 	void billingSupportedEvent()
 	{
 		Debug.Log("**** billingSupportedEvent******");
+		// Restores what was bought before: queryInventorySucceededEvent unlocks each owned product.
+		GoogleIAB.queryInventory(new string[] { AppConstants.STORE_UNLOCK_ALL, AppConstants.STORE_UNLOCK_IGLOO, AppConstants.STORE_UNLOCK_BEAR, AppConstants.STORE_UNLOCK_STICKERS, AppConstants.STORE_UNLOCK_BANDAGES });
 	}
 	
 	

@@ -90,5 +90,6 @@ public class BearTests : GameTest
 		Host.Run(1.5f);
 		Assert.Equal(1, GameManager.Instance.towelCount);
 		Assert.False(GameManager.Instance.btowelbear);
+		Assert.Equal(-4.442778f, At("dustInd").x, 3);
 	}
 }
