@@ -55,9 +55,10 @@ namespace UnityEngine
 	public sealed class GameObject : Object
 	{
 		internal readonly List<Component> components = new List<Component>();
-		internal bool activeSelf = true, kept, scene;
+		internal bool kept, scene;
 
 		public Transform transform { get; private set; }
+		public bool activeSelf { get; private set; } = true;
 
 		public GameObject(string name) : this(name, false) { }
 
