@@ -84,6 +84,22 @@ public abstract class GameTest : IDisposable
 		return tool;
 	}
 
+	/// <summary>The dust cleaner: a fading tool whose zone is the unit square around (0, 1).</summary>
+	protected static DragAlphaDEC Duster(string action, string target)
+	{
+		DragAlphaDEC duster = Tool("dustCleaner", 0.6f, -1.6f, null, typeof(DragAlphaDEC)).GetComponent<DragAlphaDEC>();
+		duster.minX = -0.5f;
+		duster.minY = 0.5f;
+		duster.maxX = 0.5f;
+		duster.maxY = 1.5f;
+		duster.actionName = action;
+		duster.targetObject = GameObject.Find(target);
+		duster.spr = GameObject.Find("dust").GetComponent<tk2dSprite>();
+		duster.sound = GameObject.Find("dustSound").GetComponent<AudioSource>();
+		duster.stars = GameObject.Find("stars").GetComponent<ParticleSystem>();
+		return duster;
+	}
+
 	protected static tk2dSprite Spot(string name, Vector2 at)
 	{
 		GameObject spot = GameObject.Find(name);

@@ -83,17 +83,7 @@ public class PenguinTests : GameTest
 	{
 		Open();
 		Rubber("dryer", "defrostDone", "Penguine", 1.8f, -2.6f, new Vector2(-0.5f, 1.2f));
-		DragAlphaDEC duster = Tool("dustCleaner", 0.6f, -1.6f, null, typeof(DragAlphaDEC)).GetComponent<DragAlphaDEC>();
-		duster.minX = -0.5f;
-		duster.minY = 0.5f;
-		duster.maxX = 0.5f;
-		duster.maxY = 1.5f;
-		duster.actionName = "dustremoval";
-		duster.targetObject = GameObject.Find("Penguine");
-		duster.spr = GameObject.Find("dust").GetComponent<tk2dSprite>();
-		duster.sound = GameObject.Find("dustSound").GetComponent<AudioSource>();
-		duster.stars = GameObject.Find("stars").GetComponent<ParticleSystem>();
-
+		Duster("dustremoval", "Penguine");
 		Drag(new Vector2(1.8f, -2.6f), new Vector2(-0.5f, 1.2f), 1);
 		Assert.True(GameManager.Instance.bdryerDone);
 		Assert.True(Recorded("[particles] smoke"));

@@ -21,41 +21,27 @@ public class ToolTests : GameTest
 		Assert.Equal(-4.442778f, At("tissueInd").x, 3);
 	}
 
-	static DragAlphaDEC Duster(string action)
-	{
-		Host.Create("handler", typeof(ActionHandler));
-		DragAlphaDEC duster = Tool("dustCleaner", 1.8f, -3.5f, null, typeof(DragAlphaDEC)).GetComponent<DragAlphaDEC>();
-		duster.minX = -0.5f;
-		duster.minY = 0.5f;
-		duster.maxX = 0.5f;
-		duster.maxY = 1.5f;
-		duster.actionName = action;
-		duster.targetObject = GameObject.Find("handler");
-		duster.spr = GameObject.Find("dust").GetComponent<tk2dSprite>();
-		duster.sound = GameObject.Find("dustSound").GetComponent<AudioSource>();
-		duster.stars = GameObject.Find("stars").GetComponent<ParticleSystem>();
-		return duster;
-	}
-
 	[Fact]
 	public void RubbingFadesTheSpriteAndSendsTheActionOnce()
 	{
 		GameManager.Instance.loaddefaults();
-		Duster("postTowelDone");
-		Drag(new Vector2(1.8f, -3.5f), new Vector2(0, 1), 5);
+		Host.Create("handler", typeof(ActionHandler));
+		Duster("postTowelDone", "handler");
+		Drag(new Vector2(0.6f, -1.6f), new Vector2(0, 1), 5);
 		Host.Run(1.5f);
 		Assert.InRange(GameObject.Find("dust").GetComponent<tk2dSprite>().color.a, -0.01f, 0.01f);
 		Assert.Equal(1, GameManager.Instance.towelCount);
 		Assert.True(Recorded("[particles] stars"));
-		Assert.Equal(1.8f, At("dustCleaner").x, 3);
+		Assert.Equal(0.6f, At("dustCleaner").x, 3);
 	}
 
 	[Fact]
 	public void RubbingOutsideTheZoneChangesNothing()
 	{
 		GameManager.Instance.loaddefaults();
-		Duster("postTowelDone");
-		Drag(new Vector2(1.8f, -3.5f), new Vector2(1, 1), 5);
+		Host.Create("handler", typeof(ActionHandler));
+		Duster("postTowelDone", "handler");
+		Drag(new Vector2(0.6f, -1.6f), new Vector2(1, 1), 5);
 		Host.Run(1.5f);
 		Assert.Equal(1f, GameObject.Find("dust").GetComponent<tk2dSprite>().color.a);
 		Assert.Equal(0, GameManager.Instance.towelCount);
