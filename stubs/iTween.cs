@@ -11,7 +11,7 @@ using UnityEngine;
 public class iTween : MonoBehaviour
 {
 	public enum EaseType { linear, easeOutBounce, easeInOutElastic }
-	public enum LoopType { none, pingPong }
+	public enum LoopType { pingPong }
 
 	string kind;
 	Hashtable args;
