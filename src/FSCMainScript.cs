@@ -91,7 +91,7 @@ public class FSCMainScript : MonoBehaviour
         Debug.Log("FB.Init completed: Is user logged in? " + FB.IsLoggedIn);
 
 		// Buttons are hidden before login so the screenshot taken after a login leaves them out;
-		// both login outcomes show them again.
+		// a failed login shows them again, a login once the upload is answered.
 		disableButtons();
         CallFBLogin();
     }
@@ -113,7 +113,6 @@ public class FSCMainScript : MonoBehaviour
         {
 			StartCoroutine(TakeScreenshot());
 			GameManager.Instance.obj.Call("showWaitDialog");
-			enableButtons();
         }
         else
         {
@@ -148,6 +147,7 @@ public class FSCMainScript : MonoBehaviour
     void Callback(FBResult result)
     {
 		GameManager.Instance.obj.Call("hideWaitDialog");
+		enableButtons();
         // Logs out after every upload, successful or not, so each post asks for login again.
         CallFBLogout();
 
@@ -180,7 +180,7 @@ public class FSCMainScript : MonoBehaviour
     {
         BtnHome.SetActive(false);
 
-        if (transform.gameObject.name != "Igloo")
+        if (toolbox)
         {
             toolbox.SetActive(false);
         }
@@ -190,7 +190,7 @@ public class FSCMainScript : MonoBehaviour
         Debug.Log("btn visible");
         BtnHome.SetActive(true);
 
-        if (transform.gameObject.name != "Igloo")
+        if (toolbox)
         {
             toolbox.SetActive(true);
         }

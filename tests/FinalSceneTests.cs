@@ -4,15 +4,17 @@ using Xunit;
 
 public class FinalSceneTests : GameTest
 {
-	static GameObject penguin, buttons, toolbox;
+	static GameObject penguin, buttons;
 
+	/// <summary>Opens the penguin's final scene, as its button does; that destroys the toolbox.</summary>
 	static void Open()
 	{
 		Host.Load(4);
 		Host.Frame();
 		penguin = GameObject.Find("Penguine");
 		buttons = GameObject.Find("finalScene");
-		toolbox = GameObject.Find("tb");
+		penguin.SendMessage("btnFunction", 10);
+		Host.Frame();
 	}
 
 	[Fact]
@@ -20,7 +22,7 @@ public class FinalSceneTests : GameTest
 	{
 		Open();
 		penguin.SendMessage("CaptureButtonUp");
-		Assert.False(buttons.activeInHierarchy || toolbox.activeInHierarchy);
+		Assert.False(buttons.activeInHierarchy);
 		Assert.True(Recorded("[native] showProgressDialog(Penguine)"));
 		Assert.True(Recorded("[native] logFlurryEvent(Capture)"));
 		Host.Frame();
@@ -29,7 +31,7 @@ public class FinalSceneTests : GameTest
 		Host.Frame();
 		Assert.True(Recorded("[native] savePhoto(" + Application.persistentDataPath + ")"));
 		Assert.True(Recorded("[native] showToast(Wallpaper personalized successfully !)"));
-		Assert.True(buttons.activeInHierarchy && toolbox.activeInHierarchy);
+		Assert.True(buttons.activeInHierarchy);
 	}
 
 	[Fact]
@@ -46,6 +48,7 @@ public class FinalSceneTests : GameTest
 		Assert.True(Recorded("[native] showToast(Photo posted successfully !)"));
 		Assert.True(Recorded("[facebook] Logout"));
 		Assert.False(FB.IsLoggedIn);
-		Assert.True(buttons.activeInHierarchy && toolbox.activeInHierarchy);
+		Assert.True(buttons.activeInHierarchy);
+		Assert.True(Host.Events.FindIndex(e => e.StartsWith(upload)) < Host.Events.IndexOf("btn visible"));
 	}
 }

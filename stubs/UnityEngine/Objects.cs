@@ -90,6 +90,7 @@ namespace UnityEngine
 
 		public void SetActive(bool value)
 		{
+			if (destroyed) throw new MissingReferenceException("The object of type 'GameObject' has been destroyed but you are still trying to access it.");
 			bool was = activeInHierarchy;
 			activeSelf = value;
 			if (was != activeInHierarchy) Engine.Activate(this, value);
@@ -127,6 +128,11 @@ namespace UnityEngine
 		{
 			if (!Engine.Send(this, methodName, value)) Engine.Error("SendMessage " + methodName + " has no receiver on " + name);
 		}
+	}
+
+	public class MissingReferenceException : Exception
+	{
+		public MissingReferenceException(string message) : base(message) { }
 	}
 
 	public class Component : Object
