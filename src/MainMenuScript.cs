@@ -146,9 +146,7 @@ public class MainMenuScript : MonoBehaviour
 	
 	void Update ()
 	{
-		// GetKey is true on every frame the key is held, so the alert call repeats while Back
-		// stays down.
-		if (Application.platform == RuntimePlatform.Android && (Input.GetKey (KeyCode.Escape))){
+		if (Application.platform == RuntimePlatform.Android && (Input.GetKeyDown (KeyCode.Escape))){
 			Debug.Log("hiiiii");
 			GameManager.Instance.loadADObj();
 			GameManager.Instance.obj.Call("showAlert","exitGame","MainMenuObject","Are you sure you want to exit ?");

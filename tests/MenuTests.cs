@@ -64,7 +64,8 @@ public class MenuTests : GameTest
 		Host.Frame();
 		Assert.True(Recorded("[native] showAlert(exitGame, MainMenuObject, Are you sure you want to exit ?)"));
 		Assert.False(Recorded("[quit]"));
-		Host.Frame();
+		Host.Run(0.1f);
+		Assert.Single(Host.Events, e => e.StartsWith("[native] showAlert"));
 		Assert.True(Recorded("inside the exitGame"));
 		Assert.True(Recorded("[quit]"));
 	}

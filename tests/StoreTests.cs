@@ -65,7 +65,8 @@ public class StoreTests : GameTest
 		Host.Events.Clear();
 		OpenFrom(1);
 		Host.Key(KeyCode.Escape, true);
-		Host.Frame();
+		Host.Run(0.1f);
 		Assert.True(Recorded("[level] 1"));
+		Assert.DoesNotContain(Host.Events, e => e.StartsWith("[native] showAlert"));
 	}
 }

@@ -76,25 +76,32 @@ namespace UnityEngine
 	public static class Input
 	{
 		internal static bool held, wasHeld, down, up;
-		internal static readonly HashSet<KeyCode> keys = new HashSet<KeyCode>();
+		internal static readonly HashSet<KeyCode> keys = new HashSet<KeyCode>(), keysWere = new HashSet<KeyCode>(), keysDown = new HashSet<KeyCode>();
 
 		public static Vector3 mousePosition { get; internal set; }
 
 		public static bool GetMouseButtonDown(int button) { return button == 0 && down; }
 		public static bool GetMouseButtonUp(int button) { return button == 0 && up; }
 		public static bool GetKey(KeyCode key) { return keys.Contains(key); }
+		public static bool GetKeyDown(KeyCode key) { return keysDown.Contains(key); }
 
 		internal static void Next()
 		{
 			down = held && !wasHeld;
 			up = !held && wasHeld;
 			wasHeld = held;
+			keysDown.Clear();
+			keysDown.UnionWith(keys.Except(keysWere));
+			keysWere.Clear();
+			keysWere.UnionWith(keys);
 		}
 
 		internal static void Reset()
 		{
 			held = wasHeld = down = up = false;
 			keys.Clear();
+			keysWere.Clear();
+			keysDown.Clear();
 			mousePosition = Vector3.zero;
 		}
 	}
