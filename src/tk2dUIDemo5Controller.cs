@@ -19,6 +19,8 @@ public class tk2dUIDemo5Controller : tk2dUIBaseDemoController
 			tempSprite.SortingOrder = sortOrder;
 			tempSprite.SetSprite(tempSprite.Collection.GetSpriteIdByName(gameObjName + i));
 			SSButton tempSSButton = (SSButton)temp.AddComponent("SSButton");
+			string buyMessage = new string[] {"Buy_All_ButtonClick", "buyIglooScene", "buyBearScene", "buyStickers", "buyBandages"}[i - 1];
+			tempSSButton.TouchDown_Click_Event += () => GameObject.Find("Content").SendMessage(buyMessage);
 			tempSprite.transform.localScale = new Vector3(1,1,0);
 			temp.transform.parent = autoScrollableArea.contentContainer.transform;
 			temp.transform.localPosition = new Vector3(posititon,-2,0);

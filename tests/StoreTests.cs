@@ -12,7 +12,7 @@ public class StoreTests : GameTest
 	}
 
 	[Fact]
-	public void StoreBuildsItsListPlaysMusicFromTheMenuAndBuysOnlyWhatIsPaid()
+	public void StoreBuildsItsListPlaysMusicFromTheMenuAndATappedItemBuysOnlyWhatIsPaid()
 	{
 		GameObject content = OpenFrom(1);
 		Assert.Equal(5, content.transform.childCount);
@@ -22,19 +22,19 @@ public class StoreTests : GameTest
 		Assert.True(Recorded("[sound] StoreSound"));
 		Assert.True(Recorded("[native] showLeadBoltInterstitial()"));
 
-		content.SendMessage("buyBearScene");
-		Assert.True(Recorded("[billing] purchaseProduct apf_unlock_bear"));
-		Assert.True(Recorded("[native] logFlurryEvent(Unlock Bear)"));
+		string[] products = { "apf_unlock_all", "apf_unlock_igloo", "apf_unlock_bear", "apf_unlock_stickers", "apf_unlock_bandages" };
+		Tap(At("storeItem1"));
+		Assert.True(Recorded("[billing] purchaseProduct apf_unlock_all"));
+		Assert.True(Recorded("[native] logFlurryEvent(All Unlock)"));
 		Host.Frame();
-		Assert.True(Recorded("**** purchaseFailedEvent: unpaid: apf_unlock_bear"));
-		Assert.False(PlayerPrefsX.GetBool(AppConstants.STORE_UNLOCK_BEAR));
+		Assert.True(Recorded("**** purchaseFailedEvent: unpaid: apf_unlock_all"));
+		Assert.DoesNotContain(products, PlayerPrefsX.GetBool);
 
 		GoogleIAB.MarkPaid(AppConstants.STORE_UNLOCK_ALL);
 		content.SendMessage("Buy_All_ButtonClick");
 		Assert.False(PlayerPrefsX.GetBool(AppConstants.STORE_UNLOCK_ALL));
 		Host.Frame();
-		foreach (string product in new[] { "apf_unlock_all", "apf_unlock_igloo", "apf_unlock_bear", "apf_unlock_stickers", "apf_unlock_bandages" })
-			Assert.True(PlayerPrefsX.GetBool(product));
+		Assert.All(products, product => Assert.True(PlayerPrefsX.GetBool(product)));
 	}
 
 	[Fact]
