@@ -255,6 +255,7 @@ public class PolarBear : MonoBehaviour {
 			Debug.Log("all done");
 			GameObject.Find("completionSound").GetComponent<AudioSource>().Play();
 			welldone.SetActive(true);
+			texts.SetActive(true);
 		    StartCoroutine(textPopUp(welldone));
 		}
 		

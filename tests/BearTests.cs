@@ -6,10 +6,11 @@ public class BearTests : GameTest
 	static readonly Vector2 pliers = new Vector2(1.8f, -3.5f);
 	static readonly Vector2 trayStop = new Vector2(-1.697692f, -0.4100906f);
 
-	// Level 5 with its tools on their trays, as the scene holds them.
+	// Level 5 with its tools on their trays and "welldone" in "Texts", as the scene holds them.
 	static void Open()
 	{
 		Host.Load(5);
+		Child("welldone", GameObject.Find("Texts"));
 		Tool("injectionTool", -2, -3.5f, "injectionRect");
 		Tool("hammer", -0.8f, -3.5f, "hammerRect");
 		Tool("screwPlas", pliers.x, pliers.y, "plasRect");
