@@ -158,10 +158,9 @@ public class Igloo : MonoBehaviour {
 		if (spadeRect.transform.position.x > spadeContainerRect.transform.position.x+spadeContainerRect.GetComponent<tk2dSprite>().GetBounds().min.x / 2f){
 			if (spadeRect.transform.position.y > spadeContainerRect.transform.position.y+spadeContainerRect.GetComponent<tk2dSprite>().GetBounds().min.y / 2f){
 				if (spadeRect.transform.position.x < spadeContainerRect.transform.position.x+spadeContainerRect.GetComponent<tk2dSprite>().GetBounds().max.x / 2f){
-					// Requires biceContainer, so an empty spade over the bin does nothing. The
-					// flag stays true for 0.5 s after the drop, so this block can run on later
-					// frames too and start more coroutines.
-					if (spadeRect.transform.position.y < spadeContainerRect.transform.position.y+spadeContainerRect.GetComponent<tk2dSprite>().GetBounds().max.y / 2f && biceContainer){
+					// Requires biceContainer and the ice on the spade, so an empty spade over the
+					// bin does nothing and the drop runs once while the flag stays true.
+					if (spadeRect.transform.position.y < spadeContainerRect.transform.position.y+spadeContainerRect.GetComponent<tk2dSprite>().GetBounds().max.y / 2f && biceContainer && spadeDumyIcePiece.activeSelf){
                         GameObject.Find("pimpleSound").GetComponent<AudioSource>().Play();
                         GameObject.Find("stars").GetComponent<ParticleSystem>().Play();
 						spadeDumyIcePiece.SetActive(false);

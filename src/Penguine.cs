@@ -219,7 +219,7 @@ public class Penguine : MonoBehaviour {
 				{
 					// Each pimple zone hides the shared dummy bud and shows its own bud. It then
 					// deactivates the pimple, so the pimple cannot be found by name again.
-					if(antiSepticrect.transform.position.y<-0.4838361f && !bpimple1)
+					if(antiSepticrect.transform.position.y<-0.4838361f && !bpimple1 && !GameManager.Instance.bantisepticDone)
 					{
 						bpimple1 = true;
 						cottonBud1.SetActive(true);
@@ -573,7 +573,7 @@ public class Penguine : MonoBehaviour {
 
 		if(bpimple1 && bpimple2 && bpimple3){
 			// Clearing bpimple1 makes the all-three test false for any later copy, so the
-			// completion steps play once.
+			// completion steps play once; bantisepticDone then keeps the first zone shut.
 			bpimple1 = false;
 			GameManager.Instance.bantisepticDone = true;
 			GameObject.Find("stars").GetComponent<ParticleSystem>().Play();

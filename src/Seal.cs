@@ -111,7 +111,7 @@ public class Seal : MonoBehaviour {
 			// bandage and sends the dummy back to Drag.setPosOnUP for the next cut.
 			if (Dumybandag.transform.position.x > -1.113722f && Dumybandag.transform.position.x < -0.6340607f) {
 				if(Dumybandag.transform.position.y > -1.540899f && Dumybandag.transform.position.y < -1.014819f){
-					if(!bbandag1){
+					if(!bbandag1 && !GameManager.Instance.bbandageDone){
 						bbandag1 = true;
 						bandag1.SetActive(true);
 						GameObject.Find("stars").GetComponent<ParticleSystem> ().Play ();
@@ -197,7 +197,8 @@ public class Seal : MonoBehaviour {
 	/// </summary>
 	IEnumerator postBandageCompletion(){
 		GameObject.Find ("mrhappySound").GetComponent<AudioSource> ().Play ();
-		// Cleared first so Update does not start this coroutine again on the following frames.
+		// Cleared first so Update does not start this coroutine again on the following frames;
+		// bbandageDone then keeps the first cut box shut.
 		bbandag1 = false;
 		if (GameManager.Instance.bbandageDone) {
 			iTween.MoveTo (GameObject.Find ("treatmentChart"), iTween.Hash ("x", 0, "y", 0, 

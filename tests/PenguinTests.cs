@@ -58,6 +58,7 @@ public class PenguinTests : GameTest
 		Host.Run(7.1f);
 		Assert.True(game.bantisepticDone);
 		Assert.True(Shows("antiseptictext"));
+		Drag(new Vector2(-0.8f, -2.6f), new Vector2(-1.29f, -0.64f));
 
 		Drag(new Vector2(0.4f, -2.6f), new Vector2(-1.3f, -0.42f));
 		Assert.True(game.bbandage);
