@@ -135,9 +135,9 @@ public class DressupDialogScene : MonoBehaviour
         dialogCrossGO.transform.parent = gameObject.transform;
         
         //attaching sprite component for background image
-         bgSprite = dialogBgGO.AddComponent<tk2dSprite>() as tk2dSprite;
+         bgSprite = dialogBgGO.AddComponent<tk2dSprite>();
 		//attaching sprite component to cross image
-        crossSprite = dialogCrossGO.AddComponent<tk2dSprite>() as tk2dSprite;
+        crossSprite = dialogCrossGO.AddComponent<tk2dSprite>();
         bgSprite.Collection = collection;
         crossSprite.Collection = collection;
         crossSprite.spriteId = 25;

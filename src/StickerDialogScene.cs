@@ -117,9 +117,9 @@ public class StickerDialogScene : MonoBehaviour
         dialogBgGO.transform.parent = gameObject.transform;
         dialogCrossGO.transform.parent = gameObject.transform;
         //attaching sprite component for background image
-         bgSprite = dialogBgGO.AddComponent<tk2dSprite>() as tk2dSprite;
+         bgSprite = dialogBgGO.AddComponent<tk2dSprite>();
 		//attaching sprite component to cross image
-        crossSprite = dialogCrossGO.AddComponent<tk2dSprite>() as tk2dSprite;
+        crossSprite = dialogCrossGO.AddComponent<tk2dSprite>();
         bgSprite.Collection = collection;
         crossSprite.Collection = collection;
         crossSprite.spriteId = 25;
