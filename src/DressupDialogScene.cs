@@ -183,17 +183,17 @@ public class DressupDialogScene : MonoBehaviour
         {
             GameObject itemObj = new GameObject(gameObjName + i);
             itemObj.transform.parent =  gameObject.transform;
-            tk2dSprite tmp1 = itemObj.AddComponent<tk2dSprite>();
+            tk2dSprite itemSprite = itemObj.AddComponent<tk2dSprite>();
             
             Dialogbtn script = itemObj.AddComponent("Dialogbtn") as Dialogbtn;
             script.nameOfParent = i;
             script.TouchDown_Click_Event_with_int_params += clickOnItem;
-            tmp1.Collection = collection;
-            tmp1.spriteId = i;
-            tmp1.SetSprite(tmp1.Collection.GetSpriteIdByName(gameObjName + i));
-            tmp1.SortingOrder = sortOrder;
-            tmp1.scale = new Vector2(.5f,.5f);
-            ItemList.Add(tmp1);
+            itemSprite.Collection = collection;
+            itemSprite.spriteId = i;
+            itemSprite.SetSprite(itemSprite.Collection.GetSpriteIdByName(gameObjName + i));
+            itemSprite.SortingOrder = sortOrder;
+            itemSprite.scale = new Vector2(.5f,.5f);
+            ItemList.Add(itemSprite);
             // numberofElements is never reset, so after a second opening it exceeds the list count
             // and the bounds check below no longer stops the layout.
             numberofElements++;

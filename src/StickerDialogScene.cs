@@ -95,14 +95,14 @@ public class StickerDialogScene : MonoBehaviour
             GameObject stck = new GameObject("stck");
             stck.transform.parent = finalObj.transform;
             stck.AddComponent<DragAlphaIN>();
-            tk2dSprite tmp1 = stck.AddComponent<tk2dSprite>();
-            tmp1.Collection = collection;
-            tmp1.SetSprite(tmp1.Collection.GetSpriteIdByName("sc5_itm_stickers" + GameManager.Instance.i_SelectedSticker));
-            tmp1.transform.position = new Vector3(0f, 0f, 0f);
+            tk2dSprite stickerSprite = stck.AddComponent<tk2dSprite>();
+            stickerSprite.Collection = collection;
+            stickerSprite.SetSprite(stickerSprite.Collection.GetSpriteIdByName("sc5_itm_stickers" + GameManager.Instance.i_SelectedSticker));
+            stickerSprite.transform.position = new Vector3(0f, 0f, 0f);
             // A fixed order 16 and scale 2 set the placed sticker independent of the dialog's
             // sortOrder.
-            tmp1.SortingOrder = 16;
-            tmp1.scale = new Vector2(2f, 2f);
+            stickerSprite.SortingOrder = 16;
+            stickerSprite.scale = new Vector2(2f, 2f);
 
             Debug.Log("after");
 
@@ -160,17 +160,17 @@ public class StickerDialogScene : MonoBehaviour
         {
             GameObject itemObj = new GameObject(gameObjName + i);
             itemObj.transform.parent =  gameObject.transform;
-            tk2dSprite tmp1 = itemObj.AddComponent<tk2dSprite>();
+            tk2dSprite itemSprite = itemObj.AddComponent<tk2dSprite>();
             
             Dialogbtn script = itemObj.AddComponent("Dialogbtn") as Dialogbtn;
             script.nameOfParent = i;
             script.TouchDown_Click_Event_with_int_params += clickOnItem;
-            tmp1.Collection = collection;
+            itemSprite.Collection = collection;
             // Index i also becomes the 1-based sticker number passed to clickOnItem.
-            tmp1.spriteId = i;
-            tmp1.SetSprite(tmp1.Collection.GetSpriteIdByName(gameObjName + i));
-            tmp1.SortingOrder = sortOrder;
-            ItemList.Add(tmp1);
+            itemSprite.spriteId = i;
+            itemSprite.SetSprite(itemSprite.Collection.GetSpriteIdByName(gameObjName + i));
+            itemSprite.SortingOrder = sortOrder;
+            ItemList.Add(itemSprite);
             numberofElements++;
         }
         //item bound..
